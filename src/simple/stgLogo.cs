@@ -1,0 +1,81 @@
+using Agenda.Xna.LayoutTool4;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using MeltaZo;
+
+namespace Simple
+{
+    class stgLogo : sbStage
+    {
+        public int WaitTimer { get; set; }
+
+        public stgLogo(string str) : base(str) { }
+
+        public override void Initialize()
+        {
+            sbGame.mouseVisible = false;
+            sbGame.bgVisible = false;
+            WaitTimer = 60;
+            sbAudio.playSe(sbAudio.SeName.MeltaZo01, 1.0f, 0.5f, 0.5f);
+        }
+
+        public override void LoadContent()
+        {
+        }
+
+        public override void UnloadContent()
+        {
+        }
+
+        public override void Release()
+        {
+            clearObjList(); // 所持しているオブジェクトを一括解放する
+        }
+
+        public override void Update(GameTime gameTime)
+        {
+            bool skipbreak = false;
+
+            sbInput mouse;
+            mouse = sbGame.getInput(sbGame.INPUT.MOUSE);
+            if (mouse.CheckImpact((uint)sbInput.BUTTON.MOSM) == true) {
+                skipbreak = true;
+            }
+            if (sbGame.checkImpact((uint)sbInput.BUTTON.A) == true) {
+                skipbreak = true;
+            }
+            if (sbGame.checkImpact((uint)sbInput.BUTTON.START) == true) {
+                skipbreak = true;
+            }
+
+            WaitTimer--;
+            if (WaitTimer <= 0) {
+                skipbreak = true;
+            }
+            if (skipbreak == true) {
+                sbGame.changeStage("TITLE");
+            }
+            base.Update(gameTime);
+        }
+
+        public override void Draw(GameTime gameTime, SpriteBatch sp)
+        {
+            SceneData sdat = sbGame.getKeepScene();
+            SpriteFont KeepFont = sbGame.getFont(sbGame.FontType.p16);
+
+            // ここから：ライブラリから重い画像をソース付きにして分離
+            base.Draw(gameTime, sp);
+            Rectangle out_dest;
+            out_dest = new Rectangle(0, 0, 1280, 720);
+            sp.Draw(sbGame.WhiteTexture, out_dest, Color.White);
+            // ここまで：ライブラリから重い画像をソース付きにして分離
+
+            DrawData pdat; // フルスクリーンの画像
+            pdat = new DrawData();
+            pdat.Position = new Point(0, 0);
+            pdat.Color = Color.White;
+            pdat.RotateZ = 0.0f;
+            sdat.DrawPattern(sp, "Logo_MeltaZo", pdat);
+        }
+    }
+}
