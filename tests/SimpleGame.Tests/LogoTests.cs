@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using MeltaZo;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
+using SafeArea;
 using Simple;
 using Xunit;
 
@@ -98,6 +100,14 @@ namespace SimpleGame.Tests
                 }
                 Assert.Equal((i, "TITLE"), (i, sbGame.getStage().Name));
             }
+        }
+
+        [Fact]
+        public void SafeAreaOverlayAndDebugSampleAreInTheGame()
+        {
+            SafeAreaOverlay overlay = Assert.Single(game.Components.OfType<SafeAreaOverlay>());
+            Assert.True(overlay.Visible);
+            Assert.Same(typeof(sbGame).Assembly, typeof(DebugSample.IDebugCommandHost).Assembly);
         }
 
         [Fact]
