@@ -435,14 +435,21 @@ namespace simple
 
 		private void button1_Click(object sender, System.EventArgs e)
 		{
-			// All four parses run before any device write, so non-numeric or empty text throws
-			// FormatException and nothing is written.
-			this.lCapWidth = int.Parse(this.textBoxCapWid.Text);
-            this.lCapHeight = int.Parse(this.textBoxCapHei.Text);
-			this.lDspWidth = int.Parse(this.textBoxDspWid.Text);
-			this.lDspHeight = int.Parse(this.textBoxDspHei.Text);
+			// All four parses run before any device write, so empty, non-numeric or negative text
+			// is reported, nothing is written and the fields keep their values.
+			int capWidth, capHeight, dspWidth, dspHeight;
+			if (!int.TryParse(this.textBoxCapWid.Text, out capWidth) || !int.TryParse(this.textBoxCapHei.Text, out capHeight)
+				|| !int.TryParse(this.textBoxDspWid.Text, out dspWidth) || !int.TryParse(this.textBoxDspHei.Text, out dspHeight)
+				|| capWidth < 0 || capHeight < 0 || dspWidth < 0 || dspHeight < 0)
+			{
+				MessageBox.Show(this, "请输入非负整数", this.Text);
+				return;
+			}
+			this.lCapWidth = capWidth;
+            this.lCapHeight = capHeight;
+			this.lDspWidth = dspWidth;
+			this.lDspHeight = dspHeight;
 
-            // A negative typed value wraps in the uint cast, for example -1 becomes 4294967295.
             MVAPI.MV_SetDeviceParameter(MainForm.CurDevice, 31, (uint)this.lCapWidth);
             MVAPI.MV_SetDeviceParameter(MainForm.CurDevice, 30, (uint)this.lCapHeight);
 

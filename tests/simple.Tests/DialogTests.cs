@@ -149,13 +149,27 @@ namespace simple.Tests
 		}
 
 		[Fact]
-		public void SetCapWinConfirmWithNonNumericTextThrowsAndSendsNothing()
+		public void SetCapWinConfirmWithNonNumericTextSaysSoAndSendsNothing()
 		{
 			using (SetCapWin form = new SetCapWin())
+			using (Timer timer = new Timer())
 			{
 				form.Show();
 				Find<TextBox>(form, "textBoxDspHei").Text = "abc";
-				string sent = Sent(() => Assert.Throws<FormatException>(Find<Button>(form, "button1").PerformClick));
+				string said = null;
+				timer.Tick += delegate
+				{
+					foreach (Form open in Application.OpenForms)
+						if (open != form && open.Visible)
+						{
+							said = open.Text;
+							open.Close();
+							break;
+						}
+				};
+				timer.Start();
+				string sent = Sent(Find<Button>(form, "button1").PerformClick);
+				Assert.Equal(form.Text, said);
 				Assert.Equal("", sent);
 				Assert.True(form.Visible);
 			}
