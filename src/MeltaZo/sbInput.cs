@@ -366,6 +366,10 @@ namespace MeltaZo
             if (gstat.Buttons.Y == ButtonState.Pressed) {
                 butNew |= (uint)BUTTON.Y;
             }
+            for (int i = 0; i < (int)VEC.TOTAL; i++) {
+                vecOld[i].X = vec[i].X;
+                vecOld[i].Y = vec[i].Y;
+            }
             vec[(int)VEC.DIRECTION].X = 0.0f;
             vec[(int)VEC.DIRECTION].Y = 0.0f;
             if (gstat.DPad.Up == ButtonState.Pressed) {
@@ -413,10 +417,6 @@ namespace MeltaZo
             // ここまで：入力デバイスへのボタン対応付け
 
             butImpact = butNew & ~butOld;
-            for (int i = 0; i < (int)VEC.TOTAL; i++) {
-                vecOld[i].X = vec[i].X;
-                vecOld[i].Y = vec[i].Y;
-            }
             vec[(int)VEC.TRIGGER].X = gstat.Triggers.Left;
             vec[(int)VEC.TRIGGER].Y = gstat.Triggers.Right;
             vec[(int)VEC.LEFT].X = gstat.ThumbSticks.Left.X;
