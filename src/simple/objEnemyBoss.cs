@@ -38,7 +38,7 @@ namespace Simple
                 sbAudio.playSe(sbAudio.SeName.sd07, 1.0f, 0.5f, 0.5f);
                 for (int i = 0; i < 64; i++) {
                     sbObj obj;
-                    obj = Stage.addObjList(new objMyShot(Position, Stage));
+                    obj = Stage.addObjList(new objMyShot(Position, Stage, "EFC"));
                     if (obj != null) {
                         obj.Name = "EFC";
                         obj.Angle = Angle + i * 36;

@@ -10,9 +10,9 @@ namespace Simple
         Color color = Color.White;
         public Vector2 Scale = new Vector2(1.0f, 1.0f);
 
-        public objMyShot (Vector2 pos, sbStage stg) : base(pos, stg)
+        public objMyShot (Vector2 pos, sbStage stg, string name = "MYSHOT") : base(pos, stg)
         {
-            Name = "MYSHOT";
+            Name = name;
             // ここから：コンストラクタ
             float vecx = (float)sbGame.getRnd().NextDouble() * 2 - 1;
             float vecy = (float)sbGame.getRnd().NextDouble() * 2 - 1;
