@@ -340,8 +340,8 @@ namespace MeltaZo
             }
             butImpact = butNew & ~butOld;
             for (int i = 0; i < (int)POS.TOTAL; i++) {
-                posOld[(int)i].X = pos[(int)i].X;
-                posOld[(int)i].Y = pos[(int)i].Y;
+                posOld[i].X = pos[i].X;
+                posOld[i].Y = pos[i].Y;
             }
             pos[(int)POS.LEFT].X = mstat.X;
             pos[(int)POS.LEFT].Y = mstat.Y;
