@@ -36,9 +36,7 @@ namespace Simple
         {
             bool skipbreak = false;
 
-            sbInput mouse;
-            mouse = sbGame.getInput(sbGame.INPUT.MOUSE);
-            if (mouse.CheckImpact((uint)sbInput.BUTTON.MOSM) == true) {
+            if (sbGame.getInput(sbGame.INPUT.MOUSE).CheckImpact((uint)sbInput.BUTTON.MOSM) == true) {
                 skipbreak = true;
             }
             if (sbGame.checkImpact((uint)sbInput.BUTTON.A) == true) {
@@ -65,9 +63,7 @@ namespace Simple
 
             // ここから：ライブラリから重い画像をソース付きにして分離
             base.Draw(gameTime, sp);
-            Rectangle out_dest;
-            out_dest = new Rectangle(0, 0, 1280, 720);
-            sp.Draw(sbGame.WhiteTexture, out_dest, Color.White);
+            sp.Draw(sbGame.WhiteTexture, new Rectangle(0, 0, 1280, 720), Color.White);
             // ここまで：ライブラリから重い画像をソース付きにして分離
 
             DrawData pdat; // フルスクリーンの画像
