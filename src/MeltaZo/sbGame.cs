@@ -16,17 +16,11 @@ namespace MeltaZo
             PAD = 2,
             TOTAL = 3,
         }
-        public enum FontType
-        {
-            p16 = 0,
-            TOTAL = 1,
-        }
         public static bool mouseVisible = true;
         public static bool bgVisible = true; // ステージの後ろに背景を描く
         public static Texture2D WhiteTexture;
 
         static sbInput[] input = new sbInput[(int)INPUT.TOTAL];
-        static SpriteFont[] font = new SpriteFont[(int)FontType.TOTAL];
         static Dictionary<string, sbStage> stageList = new Dictionary<string, sbStage>();
         static sbStage stage;
         static string nextStage;
@@ -50,10 +44,6 @@ namespace MeltaZo
             spriteBatch = new SpriteBatch(GraphicsDevice);
             WhiteTexture = new Texture2D(GraphicsDevice, 1, 1);
             WhiteTexture.SetData(new Color[] { Color.White });
-            // フォントの素材がないので、空白の文字だけのフォントを作る
-            font[(int)FontType.p16] = new SpriteFont(new Texture2D(GraphicsDevice, 1, 1),
-                new List<Rectangle> { new Rectangle(0, 0, 1, 1) }, new List<Rectangle> { Rectangle.Empty },
-                new List<char> { ' ' }, 16, 0.0f, new List<Vector3> { Vector3.Zero }, ' ');
             keepScene = new SceneData(Content.RootDirectory);
             sbAudio.LoadContent(Content.RootDirectory);
             setStage();
@@ -125,11 +115,6 @@ namespace MeltaZo
         public static SceneData getKeepScene()
         {
             return (keepScene);
-        }
-
-        public static SpriteFont getFont(FontType type)
-        {
-            return (font[(int)type]);
         }
     }
 }

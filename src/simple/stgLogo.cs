@@ -59,7 +59,6 @@ namespace Simple
         public override void Draw(GameTime gameTime, SpriteBatch sp)
         {
             SceneData sdat = sbGame.getKeepScene();
-            SpriteFont KeepFont = sbGame.getFont(sbGame.FontType.p16);
 
             // ここから：ライブラリから重い画像をソース付きにして分離
             base.Draw(gameTime, sp);
