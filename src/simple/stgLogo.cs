@@ -9,7 +9,7 @@ namespace Simple
     {
         public int WaitTimer { get; set; }
 
-        public stgLogo(string str) : base(str) { }
+        public stgLogo(string name) : base(name) { }
 
         public override void Initialize()
         {
