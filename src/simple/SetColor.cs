@@ -25,7 +25,7 @@ namespace simple
 		private System.Windows.Forms.Label label5;
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.Label label3;
-		private System.Windows.Forms.Label lunVal;
+		private System.Windows.Forms.Label lumVal;
 		private System.Windows.Forms.Label satVal;
 		private System.Windows.Forms.Label conVal;
 		private System.Windows.Forms.Label chrVal;
@@ -44,7 +44,7 @@ namespace simple
 			//亮度
 			val = MVAPI.MV_GetDeviceParameter(MainForm.CurDevice,15);
 			trackBarLuminance.Value = val;
-			lunVal.Text = val.ToString();
+			lumVal.Text = val.ToString();
 			//对比度
 			val = MVAPI.MV_GetDeviceParameter(MainForm.CurDevice,19);
 			trackBarContrast.Value = val;
@@ -95,7 +95,7 @@ namespace simple
 			this.chrVal = new System.Windows.Forms.Label();
 			this.conVal = new System.Windows.Forms.Label();
 			this.satVal = new System.Windows.Forms.Label();
-			this.lunVal = new System.Windows.Forms.Label();
+			this.lumVal = new System.Windows.Forms.Label();
 			this.label5 = new System.Windows.Forms.Label();
 			this.trackBarSaturation = new System.Windows.Forms.TrackBar();
 			this.label4 = new System.Windows.Forms.Label();
@@ -122,7 +122,7 @@ namespace simple
 																							  this.chrVal,
 																							  this.conVal,
 																							  this.satVal,
-																							  this.lunVal,
+																							  this.lumVal,
 																							  this.label5,
 																							  this.trackBarSaturation,
 																							  this.label4,
@@ -168,12 +168,12 @@ namespace simple
 			this.satVal.Size = new System.Drawing.Size(24, 16);
 			this.satVal.TabIndex = 12;
 			// 
-			// lunVal
+			// lumVal
 			// 
-			this.lunVal.Location = new System.Drawing.Point(288, 32);
-			this.lunVal.Name = "lunVal";
-			this.lunVal.Size = new System.Drawing.Size(24, 16);
-			this.lunVal.TabIndex = 11;
+			this.lumVal.Location = new System.Drawing.Point(288, 32);
+			this.lumVal.Name = "lumVal";
+			this.lumVal.Size = new System.Drawing.Size(24, 16);
+			this.lumVal.TabIndex = 11;
 			// 
 			// label5
 			// 
@@ -312,7 +312,7 @@ namespace simple
             // The slider holds 0 to 255, so the cast to UInt32 keeps the number; 128 is sent as
             // 128.
             MVAPI.MV_SetDeviceParameter(MainForm.CurDevice, 15, (System.UInt32)val);
-			lunVal.Text = val.ToString();
+			lumVal.Text = val.ToString();
 		}
 
 		private void trackBarContrast_Scroll(object sender, System.EventArgs e)

@@ -52,7 +52,7 @@ namespace simple.Tests
 				Set(id, (uint)(id * 10));
 			using (SetColor form = new SetColor())
 			{
-				Assert.Equal("150", Find<Label>(form, "lunVal").Text);
+				Assert.Equal("150", Find<Label>(form, "lumVal").Text);
 				for (int i = 0; i < sliders.Length; i++)
 				{
 					TrackBar slider = Find<TrackBar>(form, sliders[i]);
@@ -61,7 +61,7 @@ namespace simple.Tests
 					typeof(TrackBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(slider, new object[] { EventArgs.Empty });
 					Assert.Equal(200 + i, Get(15 + i));
 				}
-				Assert.Equal("200", Find<Label>(form, "lunVal").Text);
+				Assert.Equal("200", Find<Label>(form, "lumVal").Text);
 			}
 		}
 
