@@ -14,7 +14,7 @@ using System.Windows.Forms;
 namespace simple
 {
  	/// <summary>
-	/// Summary description for Form3.
+	/// Summary description for SetCapWin.
 	/// </summary>
 	public class SetCapWin : System.Windows.Forms.Form
 	{
