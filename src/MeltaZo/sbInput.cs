@@ -389,7 +389,6 @@ namespace MeltaZo
                 vec[(int)VEC.DIRECTION].X = 1.0f;
             }
 
-            // ここから：入力デバイスへのボタン対応付け
             if (gstat.Buttons.Back == ButtonState.Pressed) {
                 butNew |= (uint)BUTTON.BACK;
             }
@@ -414,7 +413,6 @@ namespace MeltaZo
             if (gstat.Triggers.Right > 0) {
                 butNew |= (uint)BUTTON.RT;
             }
-            // ここまで：入力デバイスへのボタン対応付け
 
             butImpact = butNew & ~butOld;
             vec[(int)VEC.TRIGGER].X = gstat.Triggers.Left;

@@ -8,7 +8,7 @@ namespace Simple
     class objEnemyBoss : objEnemy
     {
         int ShotTime;
-        float ShotAngle;              // <<< 追加
+        float ShotAngle;
         Color color = Color.White;
         float ShotAngleVec = 1.0f;
 
@@ -53,9 +53,7 @@ namespace Simple
                         obj = Stage.addObjList(new objEnemyChaser(Position, Stage));
                         if (obj != null) {
                             obj.Angle = Angle + i * 36;
-                            // ここから：親クラスから引き継ぎ
                             obj.Speed = (float)sbGame.getRnd().Next(15) + 4;
-                            // ここまで：親クラスから引き継ぎ
                         }
                     }
                 }
@@ -75,7 +73,7 @@ namespace Simple
                         obj.Name = "ENEMY";
                         obj.Speed = 8;
                         obj.Angle = Angle + ShotAngle;
-                        if (obj.Angle < 0) {              // <<< 追加
+                        if (obj.Angle < 0) {
                             obj.Angle += 360;
                         }
                         if (obj.Angle > 360) {

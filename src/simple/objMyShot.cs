@@ -13,14 +13,12 @@ namespace Simple
         public objMyShot (Vector2 pos, sbStage stg, string name = "MYSHOT") : base(pos, stg)
         {
             Name = name;
-            // ここから：コンストラクタ
             float vecx = (float)sbGame.getRnd().NextDouble() * 2 - 1;
             float vecy = (float)sbGame.getRnd().NextDouble() * 2 - 1;
             Vector = new Vector2(vecx, vecy);
             Angle = 90;
             Speed = 8;
             Scale = new Vector2(1.0f, 1.0f);
-            // ここまで：コンストラクタ
             DrawAngle = 0;
             AttackStatus = false;
             if (Name == "EFC") {
@@ -47,7 +45,6 @@ namespace Simple
                 return;
             }
 
-            // ここから：更新処理
             if (Name == "MYSHOT2") {
                 sbObj boss;
                 boss = Stage.getObjListName("BOSS");
@@ -74,7 +71,6 @@ namespace Simple
             } else {
                 DrawAngle += 6;
             }
-            // ここまで：更新処理
         }
 
         public override void Draw(GameTime gameTime, SpriteBatch sp)

@@ -60,10 +60,8 @@ namespace Simple
         {
             SceneData sdat = sbGame.getKeepScene();
 
-            // ここから：ライブラリから重い画像をソース付きにして分離
             base.Draw(gameTime, sp);
             sp.Draw(sbGame.WhiteTexture, new Rectangle(0, 0, 1280, 720), Color.White);
-            // ここまで：ライブラリから重い画像をソース付きにして分離
 
             DrawData pdat; // フルスクリーンの画像
             pdat = new DrawData();
